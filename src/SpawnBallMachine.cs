@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SpawnBallMachine : MonoBehaviour {
+
+	public static SpawnBallMachine Instance;
+
+	void Start () {
+
+	}
+
+}
