@@ -1,0 +1,108 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Program
+{
+	public static void Main()
+	{
+		Scenes.Register();
+		Host.LoadScene("Menu");
+		Host.RunStarts();
+		string line;
+		while ((line = Console.ReadLine()) != null)
+			Run(line);
+	}
+
+	public static void Run(string line)
+	{
+		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return;
+		try
+		{
+			Command(words);
+		}
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+		{
+			Console.WriteLine("Cannot read: " + line);
+		}
+		Host.RunStarts();
+	}
+
+	static void Command(string[] words)
+	{
+		switch (words[0])
+		{
+			case "wait":
+				Host.Step(Number(words[1]));
+				return;
+			case "axis":
+				Host.SetAxis(words[1], Number(words[2]));
+				return;
+			case "touch":
+				GameObject ball = GameObject.FindWithTag("Player"), other = Lookup(words[1]);
+				if (ball && other)
+					Host.Touch(ball, other);
+				return;
+			case "move":
+				GameObject moved = Lookup(words[1]);
+				if (moved)
+					moved.transform.position = new Vector3(Number(words[2]), Number(words[3]), Number(words[4]));
+				return;
+			case "show":
+				if (words.Length > 1)
+					ShowObject(Lookup(words[1]));
+				else
+					Show();
+				return;
+		}
+		string[] call = words[0].Split('.');
+		Type type = call.Length == 2 ? typeof(GameManager).Assembly.GetType(call[0]) : null;
+		if (type == null)
+		{
+			Console.WriteLine("Unknown command: " + words[0]);
+			return;
+		}
+		Component target = Host.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent(type)).FirstOrDefault(c => c);
+		MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == call[1] && m.GetParameters().Length == words.Length - 1);
+		if (!target || method == null)
+		{
+			Console.WriteLine("No active " + words[0]);
+			return;
+		}
+		object[] args = method.GetParameters().Select(p => Convert.ChangeType(words[1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+		method.Invoke(target, args);
+	}
+
+	static void Show()
+	{
+		Console.WriteLine("scene " + Host.SceneName + ", timeScale " + Time.timeScale);
+		foreach (GameObject g in Host.Objects.Where(g => g.activeInHierarchy && g.GetComponent<Text>()))
+			Console.WriteLine(g.name + ": " + g.GetComponent<Text>().text.Replace("\n", " "));
+		GameObject ball = GameObject.Find("Ball"), camera = GameObject.FindWithTag("MainCamera");
+		if (ball)
+			Console.WriteLine("ball at " + ball.transform.position + ", material " + ball.GetComponent<Renderer>().material);
+		if (camera)
+			Console.WriteLine("camera at " + camera.transform.position);
+	}
+
+	static void ShowObject(GameObject g)
+	{
+		if (g)
+			Console.WriteLine(g.name + ": active " + g.activeInHierarchy + ", position " + g.transform.position + ", rotation " + g.transform.eulerAngles + ", scale " + g.transform.localScale);
+	}
+
+	static GameObject Lookup(string name)
+	{
+		GameObject found = Host.Objects.OrderBy(g => !g.activeInHierarchy).FirstOrDefault(g => g.name == name);
+		if (!found)
+			Console.WriteLine("No object named " + name);
+		return found;
+	}
+
+	static float Number(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+}
