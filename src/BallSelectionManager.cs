@@ -225,10 +225,10 @@ public class BallSelectionManager : MonoBehaviour {
 	{
 		if(TempBall[PlayerNumber-1]!='1')
 		{			
-			if (BallCost [PlayerNumber-1] <= PlayerPrefs.GetInt (StaticVariables.TotalCoins)) 
+			if (BallCost [PlayerNumber-2] <= PlayerPrefs.GetInt (StaticVariables.TotalCoins)) 
 			{
 				
-				PlayerPrefs.SetInt (StaticVariables.TotalCoins, PlayerPrefs.GetInt (StaticVariables.TotalCoins) - BallCost [PlayerNumber-1]);
+				PlayerPrefs.SetInt (StaticVariables.TotalCoins, PlayerPrefs.GetInt (StaticVariables.TotalCoins) - BallCost [PlayerNumber-2]);
 				
 				TempBall[PlayerNumber-1] ='1';
 				PlayerPrefs.SetString(StaticVariables.TotalUnlocked_Balls,new string(TempBall));
@@ -463,12 +463,11 @@ public class BallSelectionManager : MonoBehaviour {
 				Debug.Log ("Videos To watch:: " + PlayerPrefs.GetInt (videosKey [PlayerNumber-2]));
 			
 				if (PlayerPrefs.GetInt (videosKey [PlayerNumber-2]) <= 0) {
-						char[] temp = PlayerPrefs.GetString (StaticVariables.TotalUnlocked_Balls).ToCharArray ();
-						temp [PlayerNumber - 1] = '1';
+						TempBall [PlayerNumber - 1] = '1';
 			
 			
 			
-						PlayerPrefs.SetString (StaticVariables.TotalUnlocked_Balls, new string (temp));
+						PlayerPrefs.SetString (StaticVariables.TotalUnlocked_Balls, new string (TempBall));
 						PlayerPrefs.SetInt ("StaticVariables.my_ballSelected", PlayerNumber);
 						CheckBallCount (PlayerNumber);
 

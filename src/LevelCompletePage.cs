@@ -80,6 +80,7 @@ public class LevelCompletePage : MonoBehaviour
         // The ad opens 0.5 s after the panel starts animating. Invoke calls DisplayAd by name, so
         // keep the method name.
         Invoke("DisplayAd", 0.5f);
+        ShowStars();
     }
     void ShowStars()
     {

@@ -44,7 +44,7 @@ public class circlepoint : MonoBehaviour
 
         }
         print("canRotate1111");
-        
+        StartCoroutine("delaytoRotate");
     }
     
     IEnumerator delaytoRotate()
