@@ -219,7 +219,10 @@ public static class Scenes
 	{
 		GameObject g = new GameObject(name);
 		if (parent)
+		{
 			g.transform.parent = parent.transform;
+			g.transform.localPosition = Vector3.zero;
+		}
 		g.SetActive(active);
 		return g;
 	}
