@@ -26,9 +26,9 @@ public static class Program
 		{
 			Command(words);
 		}
-		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+		catch (Exception e)
 		{
-			Console.WriteLine("Cannot read: " + line);
+			Console.WriteLine("Failed: " + line + ": " + (e.InnerException ?? e).Message);
 		}
 		Host.RunStarts();
 	}
@@ -44,8 +44,10 @@ public static class Program
 				Host.SetAxis(words[1], Number(words[2]));
 				return;
 			case "touch":
-				GameObject ball = GameObject.FindWithTag("Player"), other = Lookup(words[1]);
-				if (ball && other)
+				GameObject ball = GameObject.FindWithTag("Player");
+				if (!ball)
+					Console.WriteLine("No ball in this scene");
+				else if (Lookup(words[1]) is GameObject other && other)
 					Host.Touch(ball, other);
 				return;
 			case "move":
@@ -71,7 +73,7 @@ public static class Program
 		MethodInfo method = type.GetMethods().FirstOrDefault(m => m.Name == call[1] && m.GetParameters().Length == words.Length - 1);
 		if (!target || method == null)
 		{
-			Console.WriteLine("No active " + words[0]);
+			Console.WriteLine("No active " + call[0] + " with a method " + call[1] + " taking " + (words.Length - 1) + " argument(s)");
 			return;
 		}
 		object[] args = method.GetParameters().Select(p => Convert.ChangeType(words[1], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
