@@ -111,9 +111,13 @@ public class MenuTests
 	public void ShareAddsCoinsAndThePopUpsUnlockAndClose()
 	{
 		Play.OpenBalls();
+		Play.Obj("ShareFbPopup").SetActive(true);
 		Play.Do("BallSelectionManager.ShareBtnPressedAtFb");
 		Assert.Equal("500", Play.Text("CoinsText"));
 		Assert.True(PlayerPrefs.HasKey("3DBALLTRAILS"));
+		Assert.False(Play.Shown("ShareFbPopup"));
+		Play.Obj("ShareFbPopup").SetActive(true);
+		Play.Do("BallSelectionManager.CloseSharePopup");
 		Assert.False(Play.Shown("ShareFbPopup"));
 		Play.Do("BallSelectionManager.NextBall", "BallSelectionManager.NextBall", "BallSelectionManager.OnBFBConnectSuccess");
 		Assert.Equal("10100", PlayerPrefs.GetString(StaticVariables.TotalUnlocked_Balls));
