@@ -32,7 +32,7 @@ namespace UnityEngine
 		static AsyncOperation nextLoad;
 
 		public static string SceneName { get; private set; }
-		public static double Clock { get; private set; }
+		static double Clock;
 		public static IEnumerable<GameObject> Objects => objects.Where(g => !g.destroyed).ToList();
 		internal static IEnumerable<GameObject> Active => Objects.Where(g => g.activeInHierarchy);
 
@@ -122,7 +122,6 @@ namespace UnityEngine
 				nextScene = null;
 				LoadScene(name);
 				nextLoad.progress = 1;
-				nextLoad.isDone = true;
 			}
 		}
 

@@ -218,7 +218,6 @@ namespace UnityEngine
 	{
 		bool kinematic;
 		public Vector3 velocity;
-		public float mass = 1;
 
 		public bool isKinematic
 		{
@@ -234,7 +233,7 @@ namespace UnityEngine
 		public void AddForce(Vector3 force)
 		{
 			if (!kinematic)
-				velocity += force / mass * Host.FrameTime;
+				velocity += force * Host.FrameTime;
 		}
 
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius)
@@ -290,7 +289,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime = Host.FrameTime;
 		public static float timeScale = 1;
-		public static float time => (float)Host.Clock;
 	}
 
 	public static class Input
@@ -312,7 +310,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public float progress;
-		public bool isDone;
 	}
 
 	public static class Resources
