@@ -57,7 +57,7 @@ public static class Program
 				return;
 			case "show":
 				if (words.Length > 1)
-					ShowObject(Lookup(words[1]));
+					ShowObjects(words[1]);
 				else
 					Show();
 				return;
@@ -92,10 +92,23 @@ public static class Program
 			Console.WriteLine("camera at " + camera.transform.position);
 	}
 
-	static void ShowObject(GameObject g)
+	static void ShowObjects(string name)
 	{
-		if (g)
-			Console.WriteLine(g.name + ": active " + g.activeInHierarchy + ", position " + g.transform.position + ", rotation " + g.transform.eulerAngles + ", scale " + g.transform.localScale);
+		if (!Lookup(name))
+			return;
+		foreach (GameObject g in Host.Objects.Where(g => g.name == name))
+		{
+			Transform parent = g.transform.parent;
+			string line = (parent ? parent.name + "/" : "") + g.name + ": active " + g.activeInHierarchy + ", position " + g.transform.position + ", rotation " + g.transform.eulerAngles + ", scale " + g.transform.localScale;
+			Rigidbody body = g.GetComponent<Rigidbody>();
+			if (body)
+				line += ", isKinematic " + body.isKinematic;
+			Renderer renderer = g.GetComponent<Renderer>();
+			Vector2 offset = renderer && renderer.material ? renderer.material.GetTextureOffset("_MainTex") : Vector2.zero;
+			if (!offset.Equals(Vector2.zero))
+				line += $", texture offset ({offset.x:0.00}, {offset.y:0.00})";
+			Console.WriteLine(line);
+		}
 	}
 
 	static GameObject Lookup(string name)
