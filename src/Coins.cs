@@ -6,7 +6,7 @@ public class Coins : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Rotate(new Vector3(0,0,transform.rotation.z + speed * Time.deltaTime));
+		transform.Rotate(new Vector3(0,0,speed * Time.deltaTime));
 		
 	}
 }

@@ -106,18 +106,14 @@ public class GameManager : MonoBehaviour
 		Controls_UI.SetActive(false);
 	}
 	public void ShowEffectTwo() { 
-		for (int i = 0; i < AtBallEffect.Length; i++) {
-			AtBallEffect[0].SetActive(true);
-			GameObject FinishEffect = Instantiate(AtBallEffect[0]) as GameObject;
-			FinishEffect.transform.position = my_playerBall.transform.position;
-		}
+		AtBallEffect[0].SetActive(true);
+		GameObject FinishEffect = Instantiate(AtBallEffect[0]) as GameObject;
+		FinishEffect.transform.position = my_playerBall.transform.position;
 	}
 	public void CoinEffect() { 
-		for (int i = 0; i < AtBallEffect.Length; i++) {
-			AtBallEffect[1].SetActive(true);
-			GameObject FinishEffect = Instantiate(AtBallEffect[1]) as GameObject;
-			FinishEffect.transform.position =new Vector3(my_playerBall.transform.position.x , my_playerBall.transform.position.y, my_playerBall.transform.position.z);
-		}
+		AtBallEffect[1].SetActive(true);
+		GameObject FinishEffect = Instantiate(AtBallEffect[1]) as GameObject;
+		FinishEffect.transform.position =new Vector3(my_playerBall.transform.position.x , my_playerBall.transform.position.y, my_playerBall.transform.position.z);
 	}
 	private void Selected_LevelsEnable()
 	{

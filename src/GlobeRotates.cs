@@ -3,7 +3,7 @@ using UnityEngine;
 public class GlobeRotates : MonoBehaviour {
 	
 	public GameObject [] Spheres;
-	public float spawnTime = 3f;
+	public float spawnTime = 0f;
 	void Start () 
 	{
 		AfterStat1();

@@ -14,10 +14,10 @@ public class LevelCompletePage : MonoBehaviour
     public GameObject[] Stars;
     public Text LevelNumber;
 
-	void Start()
+	void Awake()
 	{
-		// Instance is set in Start, not Awake, so it stays null until the page has first been
-		// active.
+		// Awake runs before OnEnable, so the dimmer is off before the page first shows it. Instance
+		// stays null until the page has first been active.
 		Instance = this;
         BlackBg.SetActive(false);
      }

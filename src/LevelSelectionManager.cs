@@ -106,25 +106,25 @@ public class LevelSelectionManager : MonoBehaviour
 			}
 			//16th to 18
 			else if (UnlockedLvlNumbr >= 16 && UnlockedLvlNumbr <= 18) {
-				iTween.MoveTo(Levelsobj.gameObject, iTween.Hash("x", 0, "y", -6720, "time", 1f, "islocal", true, "delay", 0.21f, "easetype", iTween.EaseType.linear));
+				iTween.MoveTo(Levelsobj.gameObject, iTween.Hash("x", 0, "y", -5770, "time", 1f, "islocal", true, "delay", 0.21f, "easetype", iTween.EaseType.linear));
 			}
 			//19th to 21
 			else if (UnlockedLvlNumbr >= 19 && UnlockedLvlNumbr <= 21)
 			{
 
-				iTween.MoveTo(Levelsobj.gameObject, iTween.Hash("x", 0, "y", -2920, "time", 1f, "islocal", true, "delay", 0.21f, "easetype", iTween.EaseType.linear));
+				iTween.MoveTo(Levelsobj.gameObject, iTween.Hash("x", 0, "y", -6720, "time", 1f, "islocal", true, "delay", 0.21f, "easetype", iTween.EaseType.linear));
 			}
 			//22 to 24
 			else if (UnlockedLvlNumbr >= 22 && UnlockedLvlNumbr <= 24)
 			{
 
-				iTween.MoveTo(Levelsobj.gameObject, iTween.Hash("x", 0, "y", -2920, "time", 1f, "islocal", true, "delay", 0.21f, "easetype", iTween.EaseType.linear));
+				iTween.MoveTo(Levelsobj.gameObject, iTween.Hash("x", 0, "y", -7670, "time", 1f, "islocal", true, "delay", 0.21f, "easetype", iTween.EaseType.linear));
 			}
 			//above 24
 			else if (UnlockedLvlNumbr >= 24)
 			{
 
-				iTween.MoveTo(Levelsobj.gameObject, iTween.Hash("x", 0, "y", -2920, "time", 1f, "islocal", true, "delay", 0.21f, "easetype", iTween.EaseType.linear));
+				iTween.MoveTo(Levelsobj.gameObject, iTween.Hash("x", 0, "y", -8620, "time", 1f, "islocal", true, "delay", 0.21f, "easetype", iTween.EaseType.linear));
 			}
 		}
 	}

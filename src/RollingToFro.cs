@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class RollingToFro : MonoBehaviour {
 	public GameObject[] Spheres;
-	public float spawnTime=3;
+	public float spawnTime=0;
 
 
 	void Start () {

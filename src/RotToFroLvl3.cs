@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class RotToFroLvl3 : MonoBehaviour {
 	public GameObject [] Spheres;
-	public float spawnTime = 3f;
+	public float spawnTime = 0f;
 	void Start () 
 	{
 		 AfterStat1();

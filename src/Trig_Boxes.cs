@@ -10,6 +10,7 @@ public class Trig_Boxes : MonoBehaviour {
 	{
 		if ( cold.gameObject.tag=="Player" ) 
 		{
+			CancelInvoke();
 			AfterStat1();
 		}
 	}

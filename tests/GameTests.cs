@@ -122,12 +122,13 @@ public class GameTests
 		Play.Open("TrailGame");
 		string output = Play.Output("touch Finish", "wait 0.6");
 		Assert.True(Play.Shown("LevelComplete_UI"));
+		Assert.True(Play.Shown("BlackBg"));
 		Assert.False(Play.Shown("Controls_UI"));
 		Assert.Equal("Level 2", Play.Text("CompleteLevel"));
 		Assert.Equal("1000", Play.Text("TotalScore"));
 		Assert.Equal("0", Play.Text("TotalCoins"));
 		Assert.Contains("Ad: interstitial shown", output);
-		Assert.Equal(2, Play.Count("FinishEffect(Clone)"));
+		Assert.Equal(1, Play.Count("FinishEffect(Clone)"));
 		Play.Near(Play.Where("Ball") + new Vector3(0, 5, 2), Play.Where("Ufo"));
 		Assert.True(Play.Shown("Star2"));
 		Assert.Equal(10, Play.Obj("Star2").transform.localScale.x, 2);
@@ -142,7 +143,7 @@ public class GameTests
 		Play.Do("touch Coin1", "touch Coin2");
 		Assert.Equal("2", Play.Text("MyCoinsCount"));
 		Assert.False(Play.Shown("Coin1"));
-		Assert.Equal(4, Play.Count("CoinEffect(Clone)"));
+		Assert.Equal(2, Play.Count("CoinEffect(Clone)"));
 		Play.Do("touch Finish");
 		Assert.Equal("2", Play.Text("LevelCoins"));
 		Assert.Equal(2, PlayerPrefs.GetInt(StaticVariables.TotalCoins));

@@ -53,6 +53,18 @@ public class PieceTests
 		}), pose => pose != before);
 	}
 
+	[Theory]
+	[InlineData("GlobeRotates.Spheres0")]
+	[InlineData("RollingToFro.Spheres0")]
+	[InlineData("RotToFroLvl3.Spheres0")]
+	[InlineData("RotateAxeToandFro.Spheres0")]
+	public void SpheresTurnFromEachFlip(string sphere)
+	{
+		Play.Open("TrailGame");
+		Play.Do("wait 2");
+		Assert.True(Play.Obj(sphere).transform.eulerAngles.magnitude > 30);
+	}
+
 	[Fact]
 	public void AsteroidsDriftAndWrapAtTheEdges()
 	{
@@ -108,6 +120,8 @@ public class PieceTests
 		Assert.True(Play.Obj("Trig_Boxes.GiftBoxes0").GetComponent<BoxCollider>().enabled);
 		Play.Do("wait 1");
 		Assert.False(Play.Obj("Trig_Boxes.GiftBoxes0").GetComponent<BoxCollider>().enabled);
+		Play.Do("wait 3", "touch Trig_Boxes", "wait 1.4");
+		Assert.True(Play.Obj("Trig_Boxes.GiftBoxes0").GetComponent<BoxCollider>().enabled);
 	}
 
 	[Fact]
