@@ -12,12 +12,9 @@ public float lag =2f;
 	void AfterStat1()
 	{
 		
-		float i = 0;
-		
 		for(int k=0;k<Boxes.Length;k++)
 		{				
 				iTween.MoveTo(Boxes[k].gameObject, iTween.Hash("z",-0.75f, "time", 0.5f,"delay",lag,"islocal",true,"easetype",iTween.EaseType.spring));
-			i=i+1;
 		}
 		Invoke ("AfterStat2",1.5f);
 		
@@ -25,12 +22,9 @@ public float lag =2f;
 	void AfterStat2()
 	{
 		
-		float i = 0;
-		
 		for(int k=0;k<Boxes.Length;k++)
 		{				
 				iTween.MoveTo(Boxes[k].gameObject, iTween.Hash("z", 0.5f, "time", 0.5f,"delay",lag,"islocal",true,"easetype",iTween.EaseType.spring));
-			i=i+1;
 		}
 		
 		Invoke ("AfterStat1",1.5f);

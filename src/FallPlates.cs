@@ -14,12 +14,9 @@ public GameObject[] Floors;
 
 	void OnTriggerEnter(Collider Colide)
 	{
-				float i = 0;
-
 				for (int k = 0; k < Floors.Length; k++) 
 				{
 						Floors [k].gameObject.GetComponent<Rigidbody> ().isKinematic = false;
-						i = i + 1;
 				}
 		
 	}

@@ -227,8 +227,7 @@ public class GameManager : MonoBehaviour
 			LEVELSCORE = 1000; 
 			TOTALSCORE = LEVELSCORE + TOTALSCORE; 
 			SaveScore(); 
-			int PresentLevelToUnlock = PresentLevel; 
-			if (PresentLevelToUnlock >= PlayerPrefs.GetInt(StaticVariables.prefs_Lvls) && PlayerPrefs.GetInt(StaticVariables.prefs_Lvls) < 25) {
+			if (PresentLevel >= PlayerPrefs.GetInt(StaticVariables.prefs_Lvls) && PlayerPrefs.GetInt(StaticVariables.prefs_Lvls) < 25) {
 				int preLvlUnlocked = PlayerPrefs.GetInt(StaticVariables.prefs_Lvls) + 1; 
 				PlayerPrefs.SetInt(StaticVariables.prefs_Lvls, preLvlUnlocked); 
 			}

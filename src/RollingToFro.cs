@@ -18,7 +18,7 @@ public class RollingToFro : MonoBehaviour {
 		for (int i = 0; i < Spheres.Length; i++) {
 			// tt always equals i, so the delay is 6 + 2i seconds: 6 s for sphere 0 and 8 s for
 			// sphere 1.
-			iTween.MoveTo (Spheres [i].gameObject, iTween.Hash ("x", 1.5, "time", 3f, "delay", 1f + ( i + (int)tt + 5f)  , "easetype", iTween.EaseType.easeInSine));
+			iTween.MoveTo (Spheres [i].gameObject, iTween.Hash ("x", 1.5, "time", 3f, "delay", 1f + ( i + tt + 5f)  , "easetype", iTween.EaseType.easeInSine));
 			tt++;
 		}
 		Invoke ("AfterStat2", 3.1f);
@@ -28,7 +28,7 @@ public class RollingToFro : MonoBehaviour {
 		CancelInvoke ("RotateWheelsLeft");
 		float tt = 0;
 		for (int i = 0; i < Spheres.Length; i++) {
-			iTween.MoveTo (Spheres [i].gameObject, iTween.Hash ("x",-1.5, "time", 3f, "delay", 1f + ( i + (int)tt + 5f)  , "easetype", iTween.EaseType.easeInSine));
+			iTween.MoveTo (Spheres [i].gameObject, iTween.Hash ("x",-1.5, "time", 3f, "delay", 1f + ( i + tt + 5f)  , "easetype", iTween.EaseType.easeInSine));
 			tt++;
 		}
 		Invoke ("AfterStat1", 3.1f);
