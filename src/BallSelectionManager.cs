@@ -247,9 +247,9 @@ public class BallSelectionManager : MonoBehaviour {
 	{
 
 		SetVideoCount ();
-		SetVideoCount1 ();
+		SetBallCost ();
 	}
-		void SetVideoCount1()
+		void SetBallCost()
 	{
 		if (PlayerNumber == 2)
 		{

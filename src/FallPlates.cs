@@ -12,7 +12,7 @@ public GameObject[] Floors;
 		}
 	}
 
-	void OnTriggerEnter(Collider Colide)
+	void OnTriggerEnter(Collider other)
 	{
 				for (int k = 0; k < Floors.Length; k++) 
 				{

@@ -112,8 +112,8 @@ public class GameManager : MonoBehaviour
 	}
 	public void CoinEffect() { 
 		AtBallEffect[1].SetActive(true);
-		GameObject FinishEffect = Instantiate(AtBallEffect[1]) as GameObject;
-		FinishEffect.transform.position =new Vector3(my_playerBall.transform.position.x , my_playerBall.transform.position.y, my_playerBall.transform.position.z);
+		GameObject coinEffect = Instantiate(AtBallEffect[1]) as GameObject;
+		coinEffect.transform.position =new Vector3(my_playerBall.transform.position.x , my_playerBall.transform.position.y, my_playerBall.transform.position.z);
 	}
 	private void Selected_LevelsEnable()
 	{
@@ -161,18 +161,18 @@ public class GameManager : MonoBehaviour
 	{
 		CameraForSavePointsOrigin(); 
 		Instance.SavePoint_UI.SetActive(false);
-		foreach (GameObject miyaav in CameraLeftTriggers)
+		foreach (GameObject trigger in CameraLeftTriggers)
 		{
-			if (miyaav)
+			if (trigger)
 			{
-				miyaav.tag = ("CamLeft");
+				trigger.tag = ("CamLeft");
 			}
 		}
-		foreach (GameObject miyaav in CameraRightTriggers)
+		foreach (GameObject trigger in CameraRightTriggers)
 		{
-			if (miyaav)
+			if (trigger)
 			{
-				miyaav.tag = ("CamRight");
+				trigger.tag = ("CamRight");
 			}
 		}
 		if (Savepoints.savepoint1) 

@@ -6,9 +6,9 @@ public class Trig_Boxes : MonoBehaviour {
 
 	void  Start () {}
 
-	void  OnTriggerEnter(Collider cold)
+	void  OnTriggerEnter(Collider other)
 	{
-		if ( cold.gameObject.tag=="Player" ) 
+		if ( other.gameObject.tag=="Player" ) 
 		{
 			CancelInvoke();
 			AfterStat1();
