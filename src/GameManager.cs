@@ -245,7 +245,7 @@ public class GameManager : MonoBehaviour
 	public static void SaveScore()
 	{
 		PlayerPrefs.SetInt("3DBALLTRAILS", TOTALSCORE);
-		PlayerPrefs.SetInt("TotalCoinsA", PlayerPrefs.GetInt("TotalCoinsA") + LEVELCOINS); 
+		PlayerPrefs.SetInt(StaticVariables.TotalCoins, PlayerPrefs.GetInt(StaticVariables.TotalCoins) + LEVELCOINS); 
 		TOTALSCORE = PlayerPrefs.GetInt("3DBALLTRAILS", TOTALSCORE);
 	}
 	public void PauseCome()

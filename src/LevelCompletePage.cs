@@ -41,12 +41,12 @@ public class LevelCompletePage : MonoBehaviour
 
         Debug.Log("Score::" + GameManager.TOTALSCORE + "|Coins::" + GameManager.COINSSCORE);
 
-        Debug.Log("before tot::" + PlayerPrefs.GetInt("TotalCoinsA"));
+        Debug.Log("before tot::" + PlayerPrefs.GetInt(StaticVariables.TotalCoins));
 
-        // GetInt gives 0 when "TotalCoinsA" has never been saved.
-        TotalCoins.text = string.Empty + PlayerPrefs.GetInt("TotalCoinsA");
+        // GetInt gives 0 when the coin total has never been saved.
+        TotalCoins.text = string.Empty + PlayerPrefs.GetInt(StaticVariables.TotalCoins);
 
-        Debug.Log("after tot::" + PlayerPrefs.GetInt("TotalCoinsA"));
+        Debug.Log("after tot::" + PlayerPrefs.GetInt(StaticVariables.TotalCoins));
 
         LvlComp_Come();
 
