@@ -9,11 +9,11 @@ public class CameraController : MonoBehaviour {
 	public float yOffset = 3.5f;
 	private Vector3 offSet;
 	private Vector3 desiredPosition;
+	private float swipeResist = 200.0f;
+	private Vector2 touchPosition;
 	/// <summary>
 	/// lastSlide records each camera turn as '1' for left and '2' for right.
 	/// </summary>
-	private float swipeResist = 200.0f;
-	private Vector2 touchPosition;
 	private string lastSlide = string.Empty;
 	public float speed = 10.0f;
     private GameObject StandardCam;

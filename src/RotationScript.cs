@@ -1,4 +1,6 @@
-using UnityEngine;public enum RotationAxis
+using UnityEngine;
+
+public enum RotationAxis
 {
 	/// <summary>
 	/// Serialized by position (X is 0), so reordering changes saved choices.
@@ -6,7 +8,9 @@ using UnityEngine;public enum RotationAxis
 	X,
 	Y,
 	Z
-}public enum Typee{
+}
+
+public enum Typee{
 	Rotation,
 	Pendulum
 }
